@@ -1,0 +1,45 @@
+using UnityEngine;
+
+/// <summary>
+/// Moves forward at 3.5 units per second and drops a trail segment at its position every frame.
+/// </summary>
+public class MOTHER : MonoBehaviour
+{
+	private GameObject cube2;
+	private GameObject[] list = new GameObject[10000];
+	private int number = 100;
+	private int pointer;
+	
+
+	// Use this for initialization
+	void Start ()
+	{
+		cube2 = Resources.Load ("skin_list/001/001_son", typeof(GameObject))as GameObject; 
+	}
+	// Update is called once per frame
+	void Update ()
+	{
+		transform.Translate (Vector3.forward * 3.5f * Time.deltaTime);   
+		Vector3 mother_pos = transform.position;
+		GameObject oo = Instantiate (cube2, mother_pos, transform.rotation)as GameObject; 
+		// Slots wrap after 100. The segment placed 100 frames ago is destroyed before reuse, so
+		// the trail never exceeds 100 pieces.
+		Destroy (list [pointer]);
+		list [pointer] = oo;
+		pointer++;
+		if (pointer == number) {
+			pointer = 0;
+		}
+
+
+	}
+
+
+	void move ()
+	{
+
+	}
+
+
+
+}
