@@ -77,7 +77,7 @@ public class every_day_reward : MonoBehaviour
 		}
 		if(PlayerPrefs.GetInt("unable_to_get_reward")==0){
 			// A gap of more than one day resets the streak before it is incremented.
-			if((PlayerPrefs.GetInt("last__month")!=12&&PlayerPrefs.GetInt("last__month")*30+PlayerPrefs.GetInt("day")-date_value>1)||(PlayerPrefs.GetInt("last__month")==12&&PlayerPrefs.GetInt("last__month")*30+PlayerPrefs.GetInt("day")-date_value<-380)){
+			if((PlayerPrefs.GetInt("last__month")!=12&&PlayerPrefs.GetInt("last__month")*30+System.Convert.ToInt32(day)-date_value>1)||(PlayerPrefs.GetInt("last__month")==12&&PlayerPrefs.GetInt("last__month")*30+System.Convert.ToInt32(day)-date_value<-380)){
 				PlayerPrefs.SetInt("log_in_day",0);
 			}
 			PlayerPrefs.SetInt("log_in_day",PlayerPrefs.GetInt("log_in_day")+1);
@@ -108,7 +108,7 @@ public class every_day_reward : MonoBehaviour
 		if(PlayerPrefs.GetInt("unable_to_get_reward")==0){
 			next_reward_time.text="Tap to get Reward Now";
 			if(!create_reward_button){
-			Instantiate(reward_button,transform.position,transform.rotation);
+			Instantiate(reward_button,transform.position,transform.rotation).name="reward_button";
 			create_reward_button=true;
 			Button button=GameObject.Find("reward_button").GetComponent<Button>();
 			button.onClick.AddListener(get_reward);

@@ -38,6 +38,7 @@ public class game_control : MonoBehaviour
         // Spawns the head on the top face plane at y 5.5.
         mother_obj = Instantiate(mother, new Vector3(0, 5.5f, -4.0f), transform.rotation);
         camera = GameObject.Find("Main Camera");
+        pause_button = GameObject.Find("pause_button").GetComponent<Text>();
         // The head is the first link the body segments follow.
         data.last_son = mother_obj;
         // The array has 5 entries, but every loop only uses indexes 0 to 3.

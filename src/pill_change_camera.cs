@@ -8,7 +8,7 @@ public GameObject mother;
 	void Start ()
 	{
 	camera=GameObject.Find("Main Camera");
-	mother=GameObject.Find("mother");
+	mother=GameObject.FindGameObjectWithTag("mother");
 	}
 	
 	// Update is called once per frame

@@ -1,0 +1,69 @@
+// Test helpers: a fresh game in the host's scenes, driven by the host's own commands.
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class play
+{
+    // The scripts' statics as they are at launch.
+    static readonly (FieldInfo field, object value)[] launch = typeof(data).Assembly.GetTypes()
+        .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+        .Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => (f, f.GetValue(null))).ToArray();
+
+    static play()
+    {
+        scenes.setup();
+        Console.SetError(TextWriter.Null);
+    }
+
+    // The scripts' statics as at launch, an empty engine and a fixed random seed.
+    public static void fresh(int seed = 3)
+    {
+        foreach (var (field, value) in launch) field.SetValue(null, value);
+        engine.reset();
+        UnityEngine.Random.InitState(seed);
+    }
+
+    public static void run(string commands)
+    {
+        foreach (var command in commands.Split(';')) host.command(command.Trim());
+    }
+
+    public static string text(string name) => GameObject.Find(name).GetComponent<Text>().text;
+    public static GameObject head => GameObject.FindGameObjectWithTag("mother");
+    public static GameObject[] tagged(string tag) => engine.objects.Where(o => o.tag == tag).ToArray();
+
+    // From the splash to the level select, as a player who has done the tutorial.
+    public static void menu(int seed = 3)
+    {
+        fresh(seed);
+        PlayerPrefs.SetInt("tutorial_finished", 1);
+        PlayerPrefs.SetInt("skin_selected", 1);
+        engine.load(0);
+        run("wait 2.1; tap to_start");
+    }
+
+    // A level chosen at its stop in the level select, started through the loading scene.
+    public static void level(int n, int seed = 3)
+    {
+        menu(seed);
+        PlayerPrefs.SetInt("lv2_unlock", 1);
+        PlayerPrefs.SetInt("lv3_unlock", 1);
+        if (n > 1) run($"drag 540 200 540 {200 + 700 * (n - 1)}");
+        run($"tap lv{n}_play; wait 0.05");
+    }
+
+    // Runs the level past the countdown.
+    public static void level_going(int n, int seed = 3)
+    {
+        level(n, seed);
+        run("wait 4.2");
+    }
+
+    // Puts an object where the head will be on the next frames.
+    public static void in_the_way(GameObject o, float ahead = 0.5f) =>
+        o.transform.position = head.transform.TransformPoint(0, 0, ahead);
+}
