@@ -14,6 +14,7 @@ public class create_coin : MonoBehaviour
     {
         // check_coin_number also runs every frame from Update, so this repeat only adds extra
         // checks.
+        data.coin_counter = 0;
         InvokeRepeating("check_coin_number", 0.0f, 1.0f);
         coin = Resources.Load("coin/coin", typeof(GameObject)) as GameObject;
     }

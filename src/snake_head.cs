@@ -230,7 +230,6 @@ public class snake_head : MonoBehaviour
         data.son_counter = 0;
         data.inverse = false;
         data.food_counter = 0;
-        data.coin_counter = 0;
         // The death count is saved in PlayerPrefs across sessions. Every fifth death shows an ad
         // and resets the count to 0.
         PlayerPrefs.SetInt("dead_count", PlayerPrefs.GetInt("dead_count") + 1);

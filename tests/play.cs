@@ -20,7 +20,7 @@ static class play
     }
 
     // The scripts' statics as at launch, an empty engine and a fixed random seed.
-    public static void fresh(int seed = 3)
+    public static void fresh(int seed = 1)
     {
         foreach (var (field, value) in launch) field.SetValue(null, value);
         engine.reset();
@@ -37,7 +37,7 @@ static class play
     public static GameObject[] tagged(string tag) => engine.objects.Where(o => o.tag == tag).ToArray();
 
     // From the splash to the level select, as a player who has done the tutorial.
-    public static void menu(int seed = 3)
+    public static void menu(int seed = 1)
     {
         fresh(seed);
         PlayerPrefs.SetInt("tutorial_finished", 1);
@@ -47,20 +47,28 @@ static class play
     }
 
     // A level chosen at its stop in the level select, started through the loading scene.
-    public static void level(int n, int seed = 3)
+    public static void level(int n, int seed = 1)
     {
         menu(seed);
         PlayerPrefs.SetInt("lv2_unlock", 1);
         PlayerPrefs.SetInt("lv3_unlock", 1);
-        if (n > 1) run($"drag 540 200 540 {200 + 700 * (n - 1)}");
+        if (n > 1) run($"drag 540 200 540 {200 + 700 * (n - 1)}; wait 0.1");
         run($"tap lv{n}_play; wait 0.05");
     }
 
     // Runs the level past the countdown.
-    public static void level_going(int n, int seed = 3)
+    public static void level_going(int n, int seed = 1)
     {
         level(n, seed);
         run("wait 4.2");
+    }
+
+    public static void near(Vector3 expected, Vector3 actual) => Assert.True((expected - actual).magnitude < 0.01f, $"{expected} != {actual}");
+
+    // Takes the pickups with these tags off the cube, so that the head meets none by chance.
+    public static void clear(params string[] tags)
+    {
+        foreach (var o in tags.SelectMany(tagged)) UnityEngine.Object.Destroy(o.transform.parent?.gameObject ?? o);
     }
 
     // Puts an object where the head will be on the next frames.
