@@ -42,6 +42,7 @@ static class play
         fresh(seed);
         PlayerPrefs.SetInt("tutorial_finished", 1);
         PlayerPrefs.SetInt("skin_selected", 1);
+        PlayerPrefs.SetInt("skin_001_unlock", 1);
         engine.load(0);
         run("wait 2.1; tap to_start");
     }
