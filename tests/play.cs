@@ -13,8 +13,12 @@ static class play
         .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
         .Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => (f, f.GetValue(null))).ToArray();
 
+    // The reward scene reads the time page: the replacement answers on a free loopback port, reached as a proxy.
     static play()
     {
+        string proxy = "http://127.0.0.1:" + time_page.start(0);
+        Environment.SetEnvironmentVariable("HTTP_PROXY", proxy);
+        Environment.SetEnvironmentVariable("http_proxy", proxy);
         scenes.setup();
         Console.SetError(TextWriter.Null);
     }

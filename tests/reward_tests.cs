@@ -1,17 +1,10 @@
-// The daily reward, reading the time from the time page replacement on a free loopback port.
+// The daily reward, reading the time from the time page replacement that play starts.
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
 public class reward_tests
 {
-    static reward_tests()
-    {
-        string proxy = "http://127.0.0.1:" + time_page.start(0);
-        Environment.SetEnvironmentVariable("HTTP_PROXY", proxy);
-        Environment.SetEnvironmentVariable("http_proxy", proxy);
-    }
-
     static every_day_reward reward => GameObject.Find("reward").GetComponent<every_day_reward>();
 
     // Runs frames in real time until the condition holds, as the time page answers over the loopback.
