@@ -11,23 +11,18 @@ public class screen_tests
     [Fact]
     public void the_splash_goes_to_the_tutorial_on_a_first_run_and_to_the_start_screen_after_it()
     {
-        play.fresh();
-        PlayerPrefs.SetInt("sound_effect", 1);
-        engine.load(0);
-        play.run("wait 1.9");
-        Assert.Equal("splash", Application.loadedLevelName);
-        Assert.False(data.sound_effect);
-        Assert.True(data.bgm);
-        play.run("wait 0.2");
-        Assert.Equal("tutorial", Application.loadedLevelName);
-        play.fresh();
-        PlayerPrefs.SetInt("tutorial_finished", 1);
-        PlayerPrefs.SetInt("bgm", 1);
-        engine.load(0);
-        play.run("wait 2.1");
-        Assert.Equal("start", Application.loadedLevelName);
-        Assert.True(data.sound_effect);
-        Assert.False(data.bgm);
+        foreach (var (finished, switched_off, next) in new[] { (0, "sound_effect", "tutorial"), (1, "bgm", "start") })
+        {
+            play.fresh();
+            PlayerPrefs.SetInt("tutorial_finished", finished);
+            PlayerPrefs.SetInt(switched_off, 1);
+            engine.load(0);
+            play.run("wait 1.9");
+            Assert.Equal("splash", Application.loadedLevelName);
+            Assert.Equal((switched_off != "sound_effect", switched_off != "bgm"), (data.sound_effect, data.bgm));
+            play.run("wait 0.2");
+            Assert.Equal(next, Application.loadedLevelName);
+        }
     }
 
     [Fact]

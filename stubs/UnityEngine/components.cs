@@ -52,11 +52,10 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool mute, isPlaying;
+        public bool mute;
 
         public void Play()
         {
-            isPlaying = true;
             if (!mute) engine.sounds.Add(clip?.name);
         }
     }

@@ -80,7 +80,6 @@ namespace UnityEngine
         }
 
         public bool activeInHierarchy => activeSelf && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
-        public void SetActive(bool value) => activeSelf = value;
         public T AddComponent<T>() where T : Component, new() => (T)add(new T());
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 

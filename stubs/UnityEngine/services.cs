@@ -86,7 +86,7 @@ namespace UnityEngine
     // The host's prefabs and assets by path; anything else loads as a blank placeholder: missing art is blank.
     public static class Resources
     {
-        public static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
+        static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 
         public static void add(string path, GameObject prefab) => assets[path] = engine.prefab(prefab);
 
