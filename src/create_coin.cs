@@ -12,9 +12,10 @@ public class create_coin : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        // A new level starts with no coin on the cube, whatever the last run left counted.
+        data.coin_counter = 0;
         // check_coin_number also runs every frame from Update, so this repeat only adds extra
         // checks.
-        data.coin_counter = 0;
         InvokeRepeating("check_coin_number", 0.0f, 1.0f);
         coin = Resources.Load("coin/coin", typeof(GameObject)) as GameObject;
     }
