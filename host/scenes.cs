@@ -213,17 +213,19 @@ public static class scenes
         home_button();
     }
 
+    // Food and pills: a root with a child that has the script, a collider and the tag.
+    static void pickup<T>(string path, string tag) where T : Component, new()
+    {
+        var root = make(path.Split('/')[1]);
+        box(make(tag, default, root), new Vector3(0.8f, 0.8f, 0.8f), tag).AddComponent<T>();
+        Resources.add(path, root);
+    }
+
     static void prefabs()
     {
-        var food = make("food");
-        box(make("apple", default, food), new Vector3(0.8f, 0.8f, 0.8f), "food").AddComponent<global::food>();
-        Resources.add("food/food", food);
-        var speed = make("pill_speedup");
-        box(make("pill", default, speed), new Vector3(0.8f, 0.8f, 0.8f), "pill_speedup").AddComponent<pill_speed_up>();
-        Resources.add("pill/pill_speedup", speed);
-        var inverse = make("pill_inverse");
-        box(make("pill", default, inverse), new Vector3(0.8f, 0.8f, 0.8f), "pill").AddComponent<pill_inverse>();
-        Resources.add("pill/pill_inverse", inverse);
+        pickup<food>("food/food", "food");
+        pickup<pill_speed_up>("pill/pill_speedup", "pill_speedup");
+        pickup<pill_inverse>("pill/pill_inverse", "pill");
         foreach (var path in new[] { "food/break_food", "pill/break_pill_speedup", "pill/break_pill_inverse" })
         {
             var burst = make(path.Split('/')[1]);

@@ -6,7 +6,7 @@ using Xunit;
 public class level_tests
 {
     static Transform head => play.head.transform;
-    static GameObject pickup(string tag) => play.tagged(tag)[0].transform.parent?.gameObject ?? play.tagged(tag)[0];
+    static GameObject pickup(string tag) => play.pickups(tag)[0];
 
     [Fact]
     public void a_level_starts_with_the_head_on_top_and_a_countdown_before_it_moves()
@@ -127,7 +127,7 @@ public class level_tests
         Assert.True(food == null);
         Assert.Equal(5, play.tagged("food").Length);
         var one = pickup("food");
-        var other = play.tagged("food")[1].transform.parent.gameObject;
+        var other = play.pickups("food")[1];
         other.transform.position = one.transform.position;
         play.run("wait 0.05");
         Assert.True(one == null && other == null);

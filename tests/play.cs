@@ -40,6 +40,9 @@ static class play
     public static GameObject head => GameObject.FindGameObjectWithTag("mother");
     public static GameObject[] tagged(string tag) => engine.objects.Where(o => o.tag == tag).ToArray();
 
+    // The whole pickups with this tag: food and pills carry the tag on a child of the prefab's root.
+    public static GameObject[] pickups(string tag) => tagged(tag).Select(o => o.transform.parent?.gameObject ?? o).ToArray();
+
     // From the splash to the level select, as a player who has done the tutorial.
     public static void menu(int seed = 1)
     {
@@ -73,7 +76,7 @@ static class play
     // Takes the pickups with these tags off the cube, so that the head meets none by chance.
     public static void clear(params string[] tags)
     {
-        foreach (var o in tags.SelectMany(tagged)) UnityEngine.Object.Destroy(o.transform.parent?.gameObject ?? o);
+        foreach (var o in tags.SelectMany(pickups)) UnityEngine.Object.Destroy(o);
     }
 
     // Puts an object where the head will be on the next frames.

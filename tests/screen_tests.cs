@@ -45,7 +45,7 @@ public class screen_tests
         Assert.Equal("Eat apple to extend your body ", play.text("tutorial"));
         Assert.Null(GameObject.Find("hand"));
         Assert.Equal(4 + 1, play.tagged("food").Length);
-        play.in_the_way(play.tagged("food")[0].transform.parent.gameObject);
+        play.in_the_way(play.pickups("food")[0]);
         play.run("wait 0.05");
         Assert.StartsWith("Be careful", play.text("tutorial"));
         play.run("tap ok");
