@@ -77,7 +77,7 @@ public class every_day_reward : MonoBehaviour
 		}
 		if(PlayerPrefs.GetInt("unable_to_get_reward")==0){
 			// A gap of more than one day resets the streak before it is incremented.
-			if((PlayerPrefs.GetInt("last__month")!=12&&PlayerPrefs.GetInt("last__month")*30+System.Convert.ToInt32(day)-date_value>1)||(PlayerPrefs.GetInt("last__month")==12&&PlayerPrefs.GetInt("last__month")*30+System.Convert.ToInt32(day)-date_value<-380)){
+			if((PlayerPrefs.GetInt("last__month")!=12&&System.Convert.ToInt32(month)*30+System.Convert.ToInt32(day)-date_value>1)||(PlayerPrefs.GetInt("last__month")==12&&System.Convert.ToInt32(month)*30+System.Convert.ToInt32(day)-date_value<-380)){
 				PlayerPrefs.SetInt("log_in_day",0);
 			}
 			PlayerPrefs.SetInt("log_in_day",PlayerPrefs.GetInt("log_in_day")+1);
@@ -115,23 +115,12 @@ public class every_day_reward : MonoBehaviour
 			}
 		}
 		else{
-			// Each field uses the absolute difference from the last claim time, subtracted from
-			// 23:59:59. Claims reopen once all three reach zero or below.
-			hour_text=System.Convert.ToInt32(hour)-PlayerPrefs.GetInt("last_hour");
-			minute_text=System.Convert.ToInt32(minute)-PlayerPrefs.GetInt("last_minute");
-			second_text=System.Convert.ToInt32(second)-PlayerPrefs.GetInt("last_second");
-			if(hour_text<1){
-				hour_text*=-1;
-			}
-			if(minute_text<1){
-				minute_text*=-1;
-			}
-			if(second_text<1){
-				second_text*=-1;
-			}
-			hour_text=23-hour_text;
-			minute_text=59-minute_text;
-			second_text=59-second_text;	
+			// The time since the last claim, dates included, is subtracted from 23:59:59 and shown in
+			// hours, minutes and seconds. Claims reopen once all three reach zero or below.
+			second_text=86399-(int)(new System.DateTime(System.Convert.ToInt32(year),System.Convert.ToInt32(month),System.Convert.ToInt32(day),System.Convert.ToInt32(hour),System.Convert.ToInt32(minute),System.Convert.ToInt32(second))-new System.DateTime(PlayerPrefs.GetInt("last_year"),PlayerPrefs.GetInt("last__month"),PlayerPrefs.GetInt("last__day"),PlayerPrefs.GetInt("last_hour"),PlayerPrefs.GetInt("last_minute"),PlayerPrefs.GetInt("last_second"))).TotalSeconds;
+			hour_text=second_text/3600;
+			minute_text=second_text/60%60;
+			second_text%=60;
 			next_reward_time.text="Next reward: "+hour_text+":"+minute_text+":"+second_text;
 			if(hour_text<=0&&minute_text<=0&&second_text<=0){
 				PlayerPrefs.SetInt("unable_to_get_reward",0);

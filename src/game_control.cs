@@ -153,7 +153,7 @@ public class game_control : MonoBehaviour
     {
         Camera.main.fieldOfView = 50.0f;
         camera.transform.Rotate(50.0f, 0.0f, 0.0f);
-        camera.transform.position = mother.transform.TransformPoint(0.0f, 25.0f, -20.0f);
+        camera.transform.position = mother_obj.transform.TransformPoint(0.0f, 25.0f, -20.0f);
     }
 
     void disable_inverse()

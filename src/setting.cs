@@ -55,10 +55,11 @@ public class setting : MonoBehaviour
 			data.bgm=true;
 			im_bgm.sprite=Resources.Load("setting/bgm",typeof(Sprite)) as Sprite;
 			PlayerPrefs.SetInt("bgm",0);
+			bgm_source.mute=false;
 		}
 	}
 	/// <summary>
-	/// Only the flag, icon and stored value change here; playback is not touched in this class.
+	/// Only the flag, icon and stored value change here; playback is not touched.
 	/// </summary>
 	public void sound(){
 		if(data.sound_effect==true){

@@ -28,7 +28,6 @@ public class video : MonoBehaviour
 		WaitForSeconds waitForSecond = new WaitForSeconds (1);
 		while (!videoplayer.isPrepared) {
 			yield return waitForSecond;
-			break;
 		}
 
 		// Shows the player's output on the UI image.

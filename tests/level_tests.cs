@@ -247,8 +247,10 @@ public class level_tests
         Assert.True(pill == null);
         Assert.Equal(120f, Camera.main.fieldOfView);
         Assert.True((Camera.main.transform.position - head.position).magnitude < 3);
-        play.run("wait 10");
+        for (int frame = 0; frame < 610 && Camera.main.fieldOfView != 50; frame++) play.run("wait 0.02");
         Assert.Equal(50f, Camera.main.fieldOfView);
+        // On the frame the view comes back, the camera stands above and behind the head itself.
+        Assert.True((Camera.main.transform.position - head.TransformPoint(0, 25, -20)).magnitude < 1.5f);
         Assert.Equal(0, engine.errors);
     }
 

@@ -37,14 +37,15 @@ public class reward_tests
     }
 
     [Theory]
-    [InlineData(2, 12, 3, 150)] // the next day goes on with the streak
-    [InlineData(2, 10, 1, 50)] // a gap of more than a day starts it again
-    [InlineData(6, 12, 1, 350)] // day 7 pays 350 and stores the streak as 1
-    public void a_later_claim_pays_50_times_the_streak_day(int streak, int last_day, int stored, int paid)
+    [InlineData(2, 11, 12, 3, 150)] // the next day goes on with the streak
+    [InlineData(2, 11, 10, 1, 50)] // a gap of more than a day starts it again
+    [InlineData(2, 10, 12, 1, 50)] // so does a gap of a month and a day
+    [InlineData(6, 11, 12, 1, 350)] // day 7 pays 350 and stores the streak as 1
+    public void a_later_claim_pays_50_times_the_streak_day(int streak, int last_month, int last_day, int stored, int paid)
     {
         play.menu();
         PlayerPrefs.SetInt("log_in_day", streak);
-        PlayerPrefs.SetInt("last__month", 11);
+        PlayerPrefs.SetInt("last__month", last_month);
         PlayerPrefs.SetInt("last__day", last_day);
         play.run("tap reward; wait 0.05");
         (reward.year, reward.month, reward.day, reward.hour, reward.minute, reward.second) = ("2026", "11", "13", "9", "30", "0");
@@ -55,5 +56,20 @@ public class reward_tests
         reward.get_reward();
         Assert.Equal(paid, PlayerPrefs.GetInt("coin"));
         Assert.Equal(2, Advertisement.shown);
+    }
+
+    [Fact]
+    public void the_countdown_is_a_day_less_the_time_since_the_claim_and_a_full_day_later_claims_reopen()
+    {
+        play.menu();
+        foreach (var (key, value) in new[] { ("last_year", 2026), ("last__month", 11), ("last__day", 12), ("last_hour", 9), ("last_minute", 30), ("last_second", 40), ("unable_to_get_reward", 1) })
+            PlayerPrefs.SetInt(key, value);
+        play.run("tap reward; wait 0.05");
+        (reward.year, reward.month, reward.day, reward.hour, reward.minute, reward.second) = ("2026", "11", "12", "10", "10", "20");
+        reward.next_reward_text();
+        Assert.Equal("Next reward: 23:20:19", play.text("next_reward_time"));
+        (reward.day, reward.hour, reward.minute, reward.second) = ("13", "9", "30", "40");
+        reward.next_reward_text();
+        Assert.Equal(0, PlayerPrefs.GetInt("unable_to_get_reward"));
     }
 }

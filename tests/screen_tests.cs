@@ -98,11 +98,14 @@ public class screen_tests
         PlayerPrefs.SetInt("lv1_score", 25);
         PlayerPrefs.SetInt("lv2_unlock", 1);
         engine.load(0);
+        VideoPlayer.prepare_seconds = 1.5f; // a large clip outlasts the first one-second wait
         play.run("wait 2.1; tap to_start; wait 1.1");
+        var video = GameObject.Find("lv2_video");
+        Assert.False(video.GetComponent<VideoPlayer>().isPlaying);
+        play.run("wait 1");
         Assert.Equal("Best score : 0", play.text("score_2"));
         Assert.Equal("Not Unlocked Yet(0/40)", play.text("score_3"));
         Assert.Equal(0, GameObject.Find("lv2_lock").GetComponent<Image>().color.a);
-        var video = GameObject.Find("lv2_video");
         Assert.True(video.GetComponent<VideoPlayer>().isPlaying);
         Assert.Same(video.GetComponent<VideoPlayer>().texture, video.GetComponent<RawImage>().texture);
         play.run("tap lv2_play; drag 540 200 540 900; wait 1.2");
@@ -210,7 +213,7 @@ public class screen_tests
         play.run("tap bgm_button");
         Assert.Equal((false, true, "no_bgm", 1), (data.bgm, bgm.mute, sprite("bgm_button"), PlayerPrefs.GetInt("bgm")));
         play.run("tap bgm_button");
-        Assert.Equal((true, "bgm", 0), (data.bgm, sprite("bgm_button"), PlayerPrefs.GetInt("bgm")));
+        Assert.Equal((true, false, "bgm", 0), (data.bgm, bgm.mute, sprite("bgm_button"), PlayerPrefs.GetInt("bgm")));
         play.run("tap sound_button");
         Assert.Equal((false, "no_sound", 1), (data.sound_effect, sprite("sound_button"), PlayerPrefs.GetInt("sound_effect")));
         var output = new StringWriter();

@@ -113,6 +113,7 @@ namespace UnityEngine
             Input.touches.Clear();
             PlayerPrefs.DeleteAll();
             Advertisements.Advertisement.shown = 0;
+            Video.VideoPlayer.prepare_seconds = 0;
         }
 
         static MonoBehaviour[] behaviours() =>

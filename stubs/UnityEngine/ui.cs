@@ -72,17 +72,18 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.Video
 {
+    // Preparing a clip takes prepare_seconds of game time, longer for a large clip or slow storage;
+    // the texture comes with it.
     public class VideoPlayer : Behaviour
     {
-        public bool isPrepared, isPlaying;
-        public Texture texture;
+        public static float prepare_seconds;
+        public bool isPlaying;
+        float prepared_at = float.PositiveInfinity;
+        readonly Texture frame = new Texture { name = "video" };
 
-        public void Prepare()
-        {
-            texture = new Texture { name = "video" };
-            isPrepared = true;
-        }
-
+        public bool isPrepared => Time.time >= prepared_at;
+        public Texture texture => isPrepared ? frame : null;
+        public void Prepare() => prepared_at = Time.time + prepare_seconds;
         public void Play() => isPlaying = true;
     }
 }
