@@ -20,7 +20,8 @@ public class camera : MonoBehaviour
         if(target == null)
         {
             // Looked up again every frame until an object tagged "mother" exists.
-            target = GameObject.FindGameObjectWithTag("mother").transform;
+            target = GameObject.FindGameObjectWithTag("mother")?.transform;
+            if(target == null) return;
         }
         // The offset is applied in the target's local frame, so the camera stays above and behind
         // it on every cube face.

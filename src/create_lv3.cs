@@ -20,17 +20,17 @@ public class create_lv3 : MonoBehaviour
 		for (int i = 0; i < 9; i++) {
 			ran_pos ();
 			start_create_food ();
-			data.create_food = true;
+			data.create_food = false;
 		}
 		for (int i = 0; i < 2; i++) {
 			ran_pos ();
 			start_create_pill_speedup ();
-			data.create_pill_speedup = true;
+			data.create_pill_speedup = false;
 		}
 		for (int i = 0; i < 2; i++) {
 			ran_pos ();
 			start_create_pill_inverse ();
-			data.create_pill_inverse = true;
+			data.create_pill_inverse = false;
 		}
 	}
 	
@@ -91,7 +91,7 @@ public class create_lv3 : MonoBehaviour
 			} else if (zero_where == 4) {
 				pos = new Vector3 (gg, bb_2, -5.5f);
 			} else if (zero_where == 5) {
-				pos = new Vector3 (bb, aa, -5.5f);
+				pos = new Vector3 (gg, bb_2, 5.5f);
 			}
 		}
               
@@ -140,7 +140,7 @@ public class create_lv3 : MonoBehaviour
 			clone_pill_speedup.transform.Rotate (Random.Range (1f, 360f), 90f, -90f);
                 
 		}
-		if (pos.x == 9.9f) {
+		if (pos.x == 5.5f) {
 			clone_pill_speedup.transform.Rotate (Random.Range (1f, 360f), 0f, -90f);
                 
 		}
@@ -171,7 +171,7 @@ public class create_lv3 : MonoBehaviour
 			clone_pill_inverse.transform.Rotate (Random.Range (1f, 360f), 90f, -90f);
                 
 		}
-		if (pos.x == 9.9f) {
+		if (pos.x == 5.5f) {
 			clone_pill_inverse.transform.Rotate (Random.Range (1f, 360f), 0f, -90f);
                 
 		}

@@ -66,14 +66,14 @@ public class meun : MonoBehaviour
 			Destroy (lv2_video);
 
 			Color c = lv2_lock.GetComponent <Image> ().color;
-			c = new Color (c.r, c.b, c.g, 100);
+			c = new Color (c.r, c.g, c.b, 100 / 255f);
 			lv2_lock.GetComponent <Image> ().color = c;
 		}
 		if (PlayerPrefs.GetInt ("lv3_unlock") == 0) {
 			lv3_score.text = "Not Unlocked Yet(" + PlayerPrefs.GetInt ("lv2_score")+"/40)";
 			Destroy (lv3_video);
 			Color c = lv3_lock.GetComponent <Image> ().color;
-			c = new Color (c.r, c.b, c.g, 100);
+			c = new Color (c.r, c.g, c.b, 100 / 255f);
 			lv3_lock.GetComponent <Image> ().color = c;
 		}
 	}
@@ -87,31 +87,31 @@ public class meun : MonoBehaviour
 		}
 		// Snapping runs only with no finger down, so it never fights a drag. Below -350 the panel
 		// heads for -700 (stop 0), from -350 to 350 it heads for 0 (stop 1), and from 350 up it
-		// heads for 700 (stop 2). It moves 50 per frame.
+		// heads for 700 (stop 2). It moves 50 per frame, no further than the stop.
 		if (Input.touchCount == 0) {
 			if (panel.transform.position.y < -350) {
 				if (panel.transform.position.y > -700) {
-					panel.transform.position = new Vector3 (panel.transform.position.x, panel.transform.position.y - 50, panel.transform.position.z);
+					panel.transform.position = new Vector3 (panel.transform.position.x, Mathf.Max (panel.transform.position.y - 50, -700), panel.transform.position.z);
 					background_selected = 0;
 				}
 			}
 			if (panel.transform.position.y >= -350) {
 				if (panel.transform.position.y < 350) {
 					if (panel.transform.position.y < 0) {
-						panel.transform.position = new Vector3 (panel.transform.position.x, panel.transform.position.y + 50, panel.transform.position.z);
+						panel.transform.position = new Vector3 (panel.transform.position.x, Mathf.Min (panel.transform.position.y + 50, 0), panel.transform.position.z);
 					}
 					if (panel.transform.position.y > 0) {
-						panel.transform.position = new Vector3 (panel.transform.position.x, panel.transform.position.y - 50, panel.transform.position.z);
+						panel.transform.position = new Vector3 (panel.transform.position.x, Mathf.Max (panel.transform.position.y - 50, 0), panel.transform.position.z);
 					}
 					background_selected = 1;
 				}
 			}
 			if (panel.transform.position.y >= 350) {
 				if (panel.transform.position.y < 700) {
-					panel.transform.position = new Vector3 (panel.transform.position.x, panel.transform.position.y + 50, panel.transform.position.z);
+					panel.transform.position = new Vector3 (panel.transform.position.x, Mathf.Min (panel.transform.position.y + 50, 700), panel.transform.position.z);
 				}
 				if (panel.transform.position.y > 700) {
-					panel.transform.position = new Vector3 (panel.transform.position.x, panel.transform.position.y - 50, panel.transform.position.z);
+					panel.transform.position = new Vector3 (panel.transform.position.x, Mathf.Max (panel.transform.position.y - 50, 700), panel.transform.position.z);
 				}
 				background_selected = 2;
 			}

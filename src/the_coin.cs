@@ -33,7 +33,8 @@ public class the_coin : MonoBehaviour {
 	/// without scoring.
 	/// </summary>
 	void OnTriggerStay(Collider col){
-		if (col.gameObject.tag == "barrier") {
+		if (col.gameObject.tag == "barrier" && enabled) {
+			enabled = false;
 			data.coin_counter--;
 			Destroy (this.gameObject);
 		}

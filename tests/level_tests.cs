@@ -96,7 +96,7 @@ public class level_tests
     public void food_adds_a_point_two_segments_and_speed_and_a_new_food_appears()
     {
         play.level(1);
-        Assert.Equal(4 + 1, play.tagged("food").Length); // the flag the last piece leaves raised places one more
+        Assert.Equal(4, play.tagged("food").Length);
         play.run("wait 4.2");
         var food = pickup("food");
         play.in_the_way(food);
@@ -108,7 +108,7 @@ public class level_tests
         Assert.Equal(3.6f, data.speed, 4);
         Assert.Contains("apple", engine.sounds);
         var burst = Assert.Single(engine.objects, o => o.name == "break_food(Clone)");
-        Assert.Equal(5, play.tagged("food").Length);
+        Assert.Equal(4, play.tagged("food").Length);
         play.run("wait 1.1");
         Assert.True(burst == null);
     }
@@ -125,7 +125,7 @@ public class level_tests
         food.transform.position = GameObject.Find("barrier").transform.position;
         play.run("wait 0.05");
         Assert.True(food == null);
-        Assert.Equal(5, play.tagged("food").Length);
+        Assert.Equal(4, play.tagged("food").Length);
         var one = pickup("food");
         var other = play.pickups("food")[1];
         other.transform.position = one.transform.position;
@@ -135,8 +135,8 @@ public class level_tests
     }
 
     [Theory]
-    [InlineData(2, 4 + 1, 2, 0)]
-    [InlineData(3, 9 + 1, 2 + 1, 2 + 1)]
+    [InlineData(2, 4, 2, 0)]
+    [InlineData(3, 9, 2, 2)]
     public void each_level_spawner_puts_its_food_and_pills_on_the_faces(int level, int food, int speed_pills, int inverse_pills)
     {
         play.level(level);
@@ -197,10 +197,10 @@ public class level_tests
         play.level_going(3);
         play.in_the_way(pickup("pill_speedup"));
         play.run("wait 0.05");
-        Assert.Equal(3, play.tagged("pill_speedup").Length);
+        Assert.Equal(2, play.tagged("pill_speedup").Length);
         play.in_the_way(pickup("pill"));
         play.run("wait 0.05");
-        Assert.Equal(3, play.tagged("pill").Length);
+        Assert.Equal(2, play.tagged("pill").Length);
     }
 
     [Fact]

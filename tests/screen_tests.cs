@@ -44,7 +44,7 @@ public class screen_tests
         play.run("tap t_right; wait 0.05");
         Assert.Equal("Eat apple to extend your body ", play.text("tutorial"));
         Assert.Null(GameObject.Find("hand"));
-        Assert.Equal(4 + 1, play.tagged("food").Length);
+        Assert.Equal(4, play.tagged("food").Length);
         play.in_the_way(play.pickups("food")[0]);
         play.run("wait 0.05");
         Assert.StartsWith("Be careful", play.text("tutorial"));
@@ -91,7 +91,7 @@ public class screen_tests
         Assert.Equal("Best score : 0", play.text("score_1"));
         Assert.Equal("Not Unlocked Yet(0/30)", play.text("score_2"));
         Assert.Equal("Not Unlocked Yet(0/40)", play.text("score_3"));
-        Assert.Equal(100, GameObject.Find("lv2_lock").GetComponent<Image>().color.a);
+        Assert.Equal(100 / 255f, GameObject.Find("lv2_lock").GetComponent<Image>().color.a);
         Assert.Null(GameObject.Find("lv2_video"));
         play.fresh();
         PlayerPrefs.SetInt("tutorial_finished", 1);
