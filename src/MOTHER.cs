@@ -21,7 +21,7 @@ public class MOTHER : MonoBehaviour
 	{
 		transform.Translate (Vector3.forward * 3.5f * Time.deltaTime);   
 		Vector3 mother_pos = transform.position;
-		GameObject oo = Instantiate (cube2, mother_pos, transform.rotation)as GameObject; 
+		GameObject oo = Instantiate (cube2, mother_pos, transform.rotation); 
 		// Slots wrap after 100. The segment placed 100 frames ago is destroyed before reuse, so
 		// the trail never exceeds 100 pieces.
 		Destroy (list [pointer]);

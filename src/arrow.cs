@@ -30,7 +30,7 @@ public class arrow : MonoBehaviour
                 // Alpha rises 0.01 per frame, so from 0 it reaches full opacity after 100 frames.
                 // Every child takes the first child's colour.
                 arrow_color = new Color(arrow_color.r, arrow_color.g, arrow_color.b, arrow_color.a + 0.01f);
-                int child = transform.transform.childCount;
+                int child = transform.childCount;
                 for (int i = 0; i < child; i++)
                 {
                     GameObject c = transform.GetChild(i).gameObject;

@@ -59,7 +59,7 @@ public class create_food : MonoBehaviour
 
 	void start_create_food ()
 	{
-		GameObject clone_food = Instantiate (food, pos, transform.rotation)as GameObject;
+		GameObject clone_food = Instantiate (food, pos, transform.rotation);
 		data.create_food = false;
 		// The exact compares hold because pos holds these literals. Only one branch matches, and
 		// the random angle varies each piece's spin.

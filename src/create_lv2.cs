@@ -67,7 +67,7 @@ public class create_lv2 : MonoBehaviour
 
 	void start_create_food ()
 	{
-		GameObject clone_food = Instantiate (food, pos, transform.rotation)as GameObject;
+		GameObject clone_food = Instantiate (food, pos, transform.rotation);
 		data.create_food = false;
 		// The exact float compares hold because pos copies these same literals. Only one branch
 		// matches, and the random angle varies each piece's spin.
@@ -101,7 +101,7 @@ public class create_lv2 : MonoBehaviour
 	void start_create_pill_speedup ()
 	{
 		// Pills use the same face-based rotation as food.
-		GameObject clone_pill_speedup = Instantiate (pill_speedup, pos, transform.rotation)as GameObject;
+		GameObject clone_pill_speedup = Instantiate (pill_speedup, pos, transform.rotation);
 		data.create_pill_speedup = false;
 		if (pos.z == 5.5f) {
 			clone_pill_speedup.transform.Rotate (Random.Range (1f, 360f), -90f, -90f);

@@ -101,7 +101,7 @@ public class create_lv3 : MonoBehaviour
 	{
 		// Rotation follows the face coordinate the spawn landed on. x = 5.5 matches the +x face of
 		// the first area.
-		GameObject clone_food = Instantiate (food, pos, transform.rotation)as GameObject;
+		GameObject clone_food = Instantiate (food, pos, transform.rotation);
 		data.create_food = false;
 		if (pos.z == 5.5f) {
 			clone_food.transform.Rotate (Random.Range (1f, 360f), -90f, -90f);
@@ -130,7 +130,7 @@ public class create_lv3 : MonoBehaviour
 	void start_create_pill_speedup ()
 	{
 		// Pills keep the face-keyed rotation used for food.
-		GameObject clone_pill_speedup = Instantiate (pill_speedup, pos, transform.rotation)as GameObject;
+		GameObject clone_pill_speedup = Instantiate (pill_speedup, pos, transform.rotation);
 		data.create_pill_speedup = false;
 		if (pos.z == 5.5f) {
 			clone_pill_speedup.transform.Rotate (Random.Range (1f, 360f), -90f, -90f);
@@ -161,7 +161,7 @@ public class create_lv3 : MonoBehaviour
 
 	void start_create_pill_inverse ()
 	{
-		GameObject clone_pill_inverse = Instantiate (pill_inverse, pos, transform.rotation)as GameObject;
+		GameObject clone_pill_inverse = Instantiate (pill_inverse, pos, transform.rotation);
 		data.create_pill_inverse = false;
 		if (pos.z == 5.5f) {
 			clone_pill_inverse.transform.Rotate (Random.Range (1f, 360f), -90f, -90f);

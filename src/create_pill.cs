@@ -70,14 +70,14 @@ public class create_pill : MonoBehaviour
 		GameObject clone=null;
 		// lv2 spawns only speed pills. lv3 picks speed or inverse with even odds.
 		if(Application.loadedLevelName=="lv2"){
-			clone=Instantiate(pill_speed, pos, transform.rotation) as GameObject;		
+			clone=Instantiate(pill_speed, pos, transform.rotation);		
 		}	
 		else if(Application.loadedLevelName=="lv3"){
 			if(Random.Range(0,2)>0){
-			clone=Instantiate(pill_speed, pos, transform.rotation) as GameObject;
+			clone=Instantiate(pill_speed, pos, transform.rotation);
 			}
 			else{
-				clone=Instantiate(pill_inverse, pos, transform.rotation) as GameObject;
+				clone=Instantiate(pill_inverse, pos, transform.rotation);
 			}
 			}
 			data.pill_counter++;

@@ -21,7 +21,7 @@ AudioSource sound;
 	/// </summary>
 	public void to_start(){
 		GameObject coin_canvas=Resources.Load("ui/coin_canvas",typeof(GameObject)) as GameObject;
-		GameObject coin_canvas_clone=Instantiate(coin_canvas, transform.position, transform.rotation) as GameObject;
+		GameObject coin_canvas_clone=Instantiate(coin_canvas, transform.position, transform.rotation);
 		coin_canvas_clone.name="coin_canvas";
 		sound_effect=GameObject.Find("sound_effect");
 		sound=sound_effect.GetComponent<AudioSource>();
