@@ -20,8 +20,7 @@ public class MOTHER : MonoBehaviour
 	void Update ()
 	{
 		transform.Translate (Vector3.forward * 3.5f * Time.deltaTime);   
-		Vector3 mother_pos = transform.position;
-		GameObject oo = Instantiate (cube2, mother_pos, transform.rotation); 
+		GameObject oo = Instantiate (cube2, transform.position, transform.rotation); 
 		// Slots wrap after 100. The segment placed 100 frames ago is destroyed before reuse, so
 		// the trail never exceeds 100 pieces.
 		Destroy (list [pointer]);

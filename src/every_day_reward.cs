@@ -43,8 +43,7 @@ public class every_day_reward : MonoBehaviour
 		WWW www = new WWW("http://www.weather.gov.hk/cgi-bin/hko/ntime.pl");			
 		yield return www;		
 		time_date=www.text;
-		string[] words=new string[50];
-		words=time_date.Split(':');
+		string[] words=time_date.Split(':');
 		date=words[44];
 		date_words=date.Split(' ');
 		date=date_words[1];
@@ -97,8 +96,7 @@ public class every_day_reward : MonoBehaviour
 		}
 		// The coin display refreshes and an ad shows after every tap, whether or not coins were
 		// paid.
-		GameObject coin_canvas=GameObject.Find("coin_canvas");
-		coin_canvas.SendMessage("coin_text");
+		GameObject.Find("coin_canvas").SendMessage("coin_text");
 		UnityEngine.Advertisements.Advertisement.Show();
 	}
 	/// <summary>

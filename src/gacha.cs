@@ -103,16 +103,14 @@ public class gacha : MonoBehaviour
         if(PlayerPrefs.GetInt("coin") >= 100 && timer_on == false && pull_able == false)
         {
             PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") - 100);
-            GameObject ob = GameObject.Find("coin_canvas");
-            ob.SendMessage("coin_text");
+            GameObject.Find("coin_canvas").SendMessage("coin_text");
             timer_on = true;
             // The int overload of Range excludes the max, so ran is 2 to 8, giving keys
             // "skin_002_unlock" to "skin_008_unlock".
             int ran = UnityEngine.Random.Range(2, 9);
             // The get scene reads this to show the won skin.
             data.skin_unlock = ran;
-            string txt = ran.ToString();
-            PlayerPrefs.SetInt("skin_00" + txt + "_unlock", 1);
+            PlayerPrefs.SetInt("skin_00" + ran + "_unlock", 1);
             an.SetBool("inserted", true);
         }
     }

@@ -69,8 +69,7 @@ public class snake_head : MonoBehaviour
     void born()
     {
         //creat new body on snake
-        Vector3 pos = transform.position;
-        new_son = Instantiate(son, pos, transform.rotation); //born
+        new_son = Instantiate(son, transform.position, transform.rotation); //born
         // The segment already in this slot is told to shrink away before being replaced, so the
         // tail fades as new segments appear.
         if (list[pointer] != null)
@@ -243,8 +242,7 @@ public class snake_head : MonoBehaviour
         // once is enough.
         if (data.enter_level == 1)
         {
-            int temp = PlayerPrefs.GetInt("lv1_score");
-            if (data.now_score > temp)
+            if (data.now_score > PlayerPrefs.GetInt("lv1_score"))
             {
                 PlayerPrefs.SetInt("lv1_score", data.now_score);
             }
@@ -255,8 +253,7 @@ public class snake_head : MonoBehaviour
         }
         else if (data.enter_level == 2)
         {
-            int temp = PlayerPrefs.GetInt("lv2_score");
-            if (data.now_score > temp)
+            if (data.now_score > PlayerPrefs.GetInt("lv2_score"))
             {
                 PlayerPrefs.SetInt("lv2_score", data.now_score);
             }
@@ -267,8 +264,7 @@ public class snake_head : MonoBehaviour
         }
         else if (data.enter_level == 3)
         {
-            int temp = PlayerPrefs.GetInt("lv3_score");
-            if (data.now_score > temp)
+            if (data.now_score > PlayerPrefs.GetInt("lv3_score"))
             {
                 PlayerPrefs.SetInt("lv3_score", data.now_score);
             }
@@ -278,6 +274,6 @@ public class snake_head : MonoBehaviour
         // Music is muted on death. game_control's Start sets mute again from data.bgm on the next
         // load.
         bgm.GetComponent<AudioSource>().mute = true;
-        GameObject new_dead = Instantiate(after_dead, transform.position, transform.rotation);
+        Instantiate(after_dead, transform.position, transform.rotation);
     }
 }
