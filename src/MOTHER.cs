@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class MOTHER : MonoBehaviour
 {
-	private GameObject cube2;
+	private GameObject son;
 	private GameObject[] list = new GameObject[10000];
 	private int number = 100;
 	private int pointer;
@@ -14,17 +14,17 @@ public class MOTHER : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		cube2 = Resources.Load ("skin_list/001/001_son", typeof(GameObject))as GameObject; 
+		son = Resources.Load ("skin_list/001/001_son", typeof(GameObject))as GameObject; 
 	}
 	// Update is called once per frame
 	void Update ()
 	{
 		transform.Translate (Vector3.forward * 3.5f * Time.deltaTime);   
-		GameObject oo = Instantiate (cube2, transform.position, transform.rotation); 
+		GameObject new_son = Instantiate (son, transform.position, transform.rotation); 
 		// Slots wrap after 100. The segment placed 100 frames ago is destroyed before reuse, so
 		// the trail never exceeds 100 pieces.
 		Destroy (list [pointer]);
-		list [pointer] = oo;
+		list [pointer] = new_son;
 		pointer++;
 		if (pointer == number) {
 			pointer = 0;

@@ -82,7 +82,7 @@ public class create_coin : MonoBehaviour
     void start_create_coin()
     {
 
-        GameObject new_f = Instantiate(coin, pos, transform.rotation);
+        GameObject clone_coin = Instantiate(coin, pos, transform.rotation);
         // Another coin spawns only after this counter is lowered again.
         data.coin_counter++;
         // Exact float checks work because the face coordinate is always the literal ±5.5, and the
@@ -91,32 +91,32 @@ public class create_coin : MonoBehaviour
         if (pos.z == 5.5f)
         {
             // front
-            new_f.transform.Rotate(UnityEngine.Random.Range(1.0f, 360.0f), -90.0f, -90.0f);
+            clone_coin.transform.Rotate(UnityEngine.Random.Range(1.0f, 360.0f), -90.0f, -90.0f);
         }
         if (pos.z == -5.5f)
         {
             // back
-            new_f.transform.Rotate(UnityEngine.Random.Range(1.0f, 360.0f), 90.0f, -90.0f);
+            clone_coin.transform.Rotate(UnityEngine.Random.Range(1.0f, 360.0f), 90.0f, -90.0f);
         }
         if (pos.x == 5.5f)
         {
             // right
-            new_f.transform.Rotate(UnityEngine.Random.Range(1.0f, 360.0f), 0.0f, -90.0f);
+            clone_coin.transform.Rotate(UnityEngine.Random.Range(1.0f, 360.0f), 0.0f, -90.0f);
         }
         if (pos.x == -5.5f)
         {
             // left
-            new_f.transform.Rotate(UnityEngine.Random.Range(1.0f, 360.0f), 0.0f, 90.0f);
+            clone_coin.transform.Rotate(UnityEngine.Random.Range(1.0f, 360.0f), 0.0f, 90.0f);
         }
         if (pos.y == -5.5f)
         {
             //bot
-            new_f.transform.Rotate(0.0f, UnityEngine.Random.Range(1.0f, 360.0f), 180.0f);
+            clone_coin.transform.Rotate(0.0f, UnityEngine.Random.Range(1.0f, 360.0f), 180.0f);
         }
         if (pos.y == 5.5f)
         {
             //top
-            new_f.transform.Rotate(0.0f, UnityEngine.Random.Range(1.0f, 360.0f), 0.0f);
+            clone_coin.transform.Rotate(0.0f, UnityEngine.Random.Range(1.0f, 360.0f), 0.0f);
         }
     }
 }

@@ -10,8 +10,8 @@ public class get : MonoBehaviour
     {
         // The path comes from data.skin_unlock. For example, 5 gives "skin_list/005/005_mother".
         obj = Resources.Load("skin_list/00" + data.skin_unlock + "/00" + data.skin_unlock + "_mother", typeof(GameObject)) as GameObject;
-        GameObject my_son = Instantiate(obj, new Vector3(2.0f, -17.0f, -1650.0f), transform.rotation);
-        my_son.transform.localScale = new Vector3(43.0f, 43.0f, 43.0f);
+        GameObject new_mother = Instantiate(obj, new Vector3(2.0f, -17.0f, -1650.0f), transform.rotation);
+        new_mother.transform.localScale = new Vector3(43.0f, 43.0f, 43.0f);
         // The first object tagged "mother" is spun 1 degree per frame in Update.
         mother_obj = GameObject.FindGameObjectWithTag("mother");
     }

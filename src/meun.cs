@@ -21,7 +21,7 @@ public class meun : MonoBehaviour
 	public GameObject panel;
 	private int background_selected;
 	private bool move;
-	private float move_traget;
+	private float move_target;
 	public GameObject bgm;
 	private GameObject sound_effect;
 	AudioSource sound;
@@ -139,15 +139,15 @@ public class meun : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Raises the panel 10 per frame until its y equals move_traget exactly.
+	/// Raises the panel 10 per frame until its y equals move_target exactly.
 	/// </summary>
 	public void moving ()
 	{
-		if (panel.transform.position.y < move_traget) {
+		if (panel.transform.position.y < move_target) {
 
 			panel.transform.position = new Vector3 (panel.transform.position.x, panel.transform.position.y + 10, panel.transform.position.z);
 		}
-		if (panel.transform.position.y == move_traget) {
+		if (panel.transform.position.y == move_target) {
 			move = false;
 		}
 

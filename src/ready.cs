@@ -33,11 +33,11 @@ public class ready : MonoBehaviour
         if (timer - old_timer > 1.0f)
         {
             old_timer = timer;
-            textvoid();
+            count_down();
         }
     }
 
-    void textvoid()
+    void count_down()
     {
         if(time_text == 0)
         {
