@@ -1,4 +1,4 @@
-// Playing a level: the gameplay jobs in the host's lv1 to lv3.
+// Playing a level in the host's lv1 to lv3.
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
