@@ -16,7 +16,6 @@ public class create_food : MonoBehaviour
 		for (int i = 0; i < 4; i++) {
 			ran_pos ();
 			start_create_food ();
-			data.create_food = false;
 		}
 	}
 	

@@ -15,17 +15,14 @@ public class create_lv2 : MonoBehaviour
 	{
 		food = Resources.Load ("food/food", typeof(GameObject))as GameObject; 
 		pill_speedup = Resources.Load ("pill/pill_speedup", typeof(GameObject))as GameObject;
-		// The spawn method clears the flag, and it stays lowered after each piece placed here, so
-		// Update adds none.
+		// The spawn method clears the flag, so Update adds none after the pieces placed here.
 		for (int i = 0; i < 4; i++) {
 			ran_pos ();
 			start_create_food ();
-			data.create_food = false;
 		}
 		for (int i = 0; i < 2; i++) {
 			ran_pos ();
 			start_create_pill_speedup ();
-			data.create_pill_speedup = false;
 		}
 	}
 	

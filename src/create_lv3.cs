@@ -20,17 +20,14 @@ public class create_lv3 : MonoBehaviour
 		for (int i = 0; i < 9; i++) {
 			ran_pos ();
 			start_create_food ();
-			data.create_food = false;
 		}
 		for (int i = 0; i < 2; i++) {
 			ran_pos ();
 			start_create_pill_speedup ();
-			data.create_pill_speedup = false;
 		}
 		for (int i = 0; i < 2; i++) {
 			ran_pos ();
 			start_create_pill_inverse ();
-			data.create_pill_inverse = false;
 		}
 	}
 	
